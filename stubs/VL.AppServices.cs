@@ -1,6 +1,8 @@
 // Stand-in for vvvv gamma's runtime (VL.AppServices): only the members that the library's files call, written from those callers.
 using System;
 using System.Collections.Generic;
+using VL.Core;
+using VL.Lib.Collections;
 
 namespace VL.AppServices
 {
@@ -11,6 +13,26 @@ namespace VL.AppServices
 
         public static T GetValueOrExisting<T>(IReadOnlyDictionary<string, object> values, string key, ref T existing) =>
             values.TryGetValue(key, out var value) ? (T)value : existing;
+
+        /// <summary>A region's or a cache's state as the type that the caller keeps there, or null.</summary>
+        public static T Restore<T>(object state, NodeContext nodeContext)
+            where T : class => state as T;
+
+        /// <summary>Disposes what is disposable, letting no exception out.</summary>
+        public static void ShieldedDisposeForManagedFields(object field)
+        {
+            try
+            {
+                (field as IDisposable)?.Dispose();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>A value that the document holds as text.</summary>
+        public static T Deserialize<T>(string text, bool flag, string documentId, string persistentId)
+            where T : struct, Enum => Enum.Parse<T>(text);
     }
 }
 
@@ -33,7 +55,95 @@ namespace VL.AppServices.CompilerServices
 
     public sealed class SerializedDefaultValueAttribute : Attribute
     {
-        public SerializedDefaultValueAttribute(string value, bool isDefault)
+        public SerializedDefaultValueAttribute(string value, bool flag)
+        {
+        }
+    }
+}
+
+namespace VL.AppServices.CompilerServices.Intrinsics
+{
+    /// <summary>The Cache region: keeps its outputs and state until its inputs change.</summary>
+    public sealed class CacheManager<TInputs, TOutputs> : IDisposable
+    {
+        private bool hasInputs;
+        private TInputs inputs;
+
+        public CacheManager(TOutputs initialOutputs)
+        {
+            Outputs = initialOutputs;
+        }
+
+        public TOutputs Outputs { get; private set; }
+
+        public object State { get; private set; }
+
+        public bool InputsChanged(TInputs inputs) => !hasInputs || !EqualityComparer<TInputs>.Default.Equals(inputs, this.inputs);
+
+        /// <summary>Stores what the region computed from the inputs: in place, or in a copy where the node is immutable.</summary>
+        public CacheManager<TInputs, TOutputs> Update(TInputs inputs, bool isImmutable, bool flag, object state, TOutputs outputs)
+        {
+            var that = isImmutable ? (CacheManager<TInputs, TOutputs>)MemberwiseClone() : this;
+            that.hasInputs = true;
+            that.inputs = inputs;
+            that.State = state;
+            that.Outputs = outputs;
+            return that;
+        }
+
+        /// <summary>The inputs did not change: what is stored stays.</summary>
+        public CacheManager<TInputs, TOutputs> Update(TInputs inputs, bool isImmutable, bool flag) => this;
+
+        public void Dispose() => CompilationHelper.ShieldedDisposeForManagedFields(State);
+    }
+}
+
+namespace VL.AppServices.CompilerServices.CustomRegion
+{
+    public delegate void RegionPatchCreator(IReadOnlyList<object> initialInputs, out object stateOutput, out Spread<object> initialOutputs);
+
+    public delegate void RegionPatchUpdator(object stateInput, IReadOnlyList<object> inputs, IReadOnlyList<object> incomingLinks, out object stateOutput, out Spread<object> outputs);
+
+    public delegate void RegionPatchDisposer(object stateInput, IReadOnlyList<object> inputs);
+
+    /// <summary>A region as its patch describes it (incoming links, outputs), the patch's delegates and the values going in and out.</summary>
+    public sealed class CustomRegion
+    {
+        public int newPatchSymbol;
+
+        public List<Type> IncomingLinkTypes { get; } = new();
+
+        public List<(string Name, Type Type)> Outputs { get; } = new();
+
+        public IReadOnlyList<object> InputValues { get; private set; }
+
+        public IReadOnlyList<object> IncomingLinkValues { get; private set; }
+
+        public Spread<object> OutputValues { get; set; }
+
+        public RegionPatchCreator PatchCreator { get; set; }
+
+        public RegionPatchUpdator PatchUpdator { get; set; }
+
+        public RegionPatchDisposer PatchDisposer { get; set; }
+
+        /// <summary>The region is reused: its description starts afresh.</summary>
+        public void BeginChanges()
+        {
+            IncomingLinkTypes.Clear();
+            Outputs.Clear();
+        }
+
+        public void AddIncomingLink(Type type, int index) => IncomingLinkTypes.Insert(index, type);
+
+        public void AddOutput(string name, Type type, int index) => Outputs.Insert(index, (name, type));
+
+        public void SetInputValues(IReadOnlyList<object> values) => InputValues = values;
+
+        public void SetIncomingLinkValues(IReadOnlyList<object> values) => IncomingLinkValues = values;
+
+        /// <summary>The description is complete; the region's owner runs the patch with it.</summary>
+        public void EndChanges()
         {
         }
     }

@@ -1,6 +1,7 @@
 // Stand-in for vvvv gamma's runtime (VL.Core.CompilerServices): only the members that the library's files call, written from those callers.
 using System;
 using System.Collections.Generic;
+using VL.Lib.Collections;
 
 namespace VL.Core.CompilerServices
 {
@@ -72,5 +73,10 @@ namespace VL.Core.CompilerServices
         public void AddDependency(AssemblyInitializer initializer) => Dependencies.Add(initializer);
 
         public void AddPath(string path, string package) => Paths.Add((path, package));
+    }
+
+    public static class CollectionExtensions
+    {
+        public static Spread<object> CreateSpreadOfObjects(this object[] values) => new Spread<object>(values);
     }
 }

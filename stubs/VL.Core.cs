@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
+using System.Collections.ObjectModel;
 using System.Threading;
 
 namespace VL.Core
@@ -107,4 +108,9 @@ namespace VL.Core
 
         IVLObject IVLObject.With(IReadOnlyDictionary<string, object> values) => __With__(values);
     }
+}
+
+namespace VL.Lib.Collections
+{
+    public sealed class Spread<T>(IList<T> items) : ReadOnlyCollection<T>(items);
 }
