@@ -47,12 +47,11 @@ namespace _VL_Addons_Math_.Math.ScreenSize
 	    public FromWidth_Be2TIC8Dkw3MwtuY6I8s61 __Create__(global::VL.Core.NodeContext Node_Context)
 	    {
 	        global::System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
-	        var __target__ = this;
-	        __target__.__slot_ESEGaNI6rZAOZQ5CPr0jbN = 0f;
-	        __target__.__slot_PWxz2VyMUYJLdMjQHA5tbT = 0f;
-	        __target__.__slot_GQpaMSfAS26M9jLCXkqLHu = 0f;
-	        __target__.__slot_RJZQhUQj5HINiKEd8hgJak = 0f;
-	        return __target__;
+	        this.__slot_ESEGaNI6rZAOZQ5CPr0jbN = 0f;
+	        this.__slot_PWxz2VyMUYJLdMjQHA5tbT = 0f;
+	        this.__slot_GQpaMSfAS26M9jLCXkqLHu = 0f;
+	        this.__slot_RJZQhUQj5HINiKEd8hgJak = 0f;
+	        return this;
 	    }
 	
 	    [global::VL.Core.CompilerServices.CreateDefaultAttribute]
@@ -78,12 +77,11 @@ namespace _VL_Addons_Math_.Math.ScreenSize
 	    [global::VL.Core.CompilerServices.SmellAttribute((global::VL.Core.SymbolSmell.PatchGenerated))]
 	    public FromWidth_Be2TIC8Dkw3MwtuY6I8s61 __CreateDefault__()
 	    {
-	        var __target__ = this;
-	        __target__.__slot_ESEGaNI6rZAOZQ5CPr0jbN = 0f;
-	        __target__.__slot_PWxz2VyMUYJLdMjQHA5tbT = 0f;
-	        __target__.__slot_GQpaMSfAS26M9jLCXkqLHu = 0f;
-	        __target__.__slot_RJZQhUQj5HINiKEd8hgJak = 0f;
-	        return __target__;
+	        this.__slot_ESEGaNI6rZAOZQ5CPr0jbN = 0f;
+	        this.__slot_PWxz2VyMUYJLdMjQHA5tbT = 0f;
+	        this.__slot_GQpaMSfAS26M9jLCXkqLHu = 0f;
+	        this.__slot_RJZQhUQj5HINiKEd8hgJak = 0f;
+	        return this;
 	    }
 	
 	    [global::VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "Avs5BiVFsUWNAEZidCECBD", PersistentId = "IFnLxTl5KJHPDOXRg5DNgu", Name = "Update")]
@@ -92,32 +90,26 @@ namespace _VL_Addons_Math_.Math.ScreenSize
 	    public FromWidth_Be2TIC8Dkw3MwtuY6I8s61 Update([global::VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("1.7777778", false)] float Aspect_Ratio_In, [global::VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("5.8", false)] float Width_In, out float Height_Out, out float Diagonal_Out, out float Area_Out)
 	    {
 	        
-	        var aspect_Ratio_In = Aspect_Ratio_In;
-	        ;
-	        float __VALUE__;
+	        float height;
 	        
-	        _CoreLibBasics_.Primitive.Float32._Operations_.OperatorDivide(Width_In, aspect_Ratio_In, out __VALUE__);
+	        _CoreLibBasics_.Primitive.Float32._Operations_.OperatorDivide(Width_In, Aspect_Ratio_In, out height);
 	        
-	        var height = __VALUE__;
-	        float __VALUE____1;
+	        float area;
 	        
-	        _CoreLibBasics_.Primitive.Float32._Operations_.OperatorMultiply(Width_In, height, out __VALUE____1);
+	        _CoreLibBasics_.Primitive.Float32._Operations_.OperatorMultiply(Width_In, height, out area);
 	        
-	        var area = __VALUE____1;
-	        float __VALUE____2;
+	        float heightSquared;
 	        
-	        _CoreLibBasics_.Primitive.Float32._Operations_.OperatorMultiply(height, height, out __VALUE____2);
-	        float __VALUE____3;
+	        _CoreLibBasics_.Primitive.Float32._Operations_.OperatorMultiply(height, height, out heightSquared);
+	        float widthSquared;
 	        
-	        _CoreLibBasics_.Primitive.Float32._Operations_.OperatorMultiply(Width_In, Width_In, out __VALUE____3);
-	        float __VALUE____4;
+	        _CoreLibBasics_.Primitive.Float32._Operations_.OperatorMultiply(Width_In, Width_In, out widthSquared);
+	        float sumOfSquares;
 	        
-	        _CoreLibBasics_.Primitive.Float32._Operations_.OperatorPlus(__VALUE____2, __VALUE____3, out __VALUE____4);
-	        float __VALUE____5;
+	        _CoreLibBasics_.Primitive.Float32._Operations_.OperatorPlus(heightSquared, widthSquared, out sumOfSquares);
+	        float diagonal;
 	        
-	        _CoreLibBasics_.Primitive.Float32._Operations_.Sqrt(__VALUE____4, out __VALUE____5);
-	        
-	        var diagonal = __VALUE____5;
+	        _CoreLibBasics_.Primitive.Float32._Operations_.Sqrt(sumOfSquares, out diagonal);
 	        Height_Out = height;
 	        Diagonal_Out = diagonal;
 	        Area_Out = area;
@@ -151,20 +143,19 @@ namespace _VL_Addons_Math_.Math.ScreenSize
 	
 	    #endregion exposed members
 	    
-	    #region Structrual definition as defined in the document
+	    #region Structural definition as defined in the document
 	
 	    protected override global::VL.Core.IVLObject __With__(IReadOnlyDictionary<string, object> values)
 	        => __WITH__(global::VL.AppServices.CompilationHelper.GetValueOrExisting<float>(values, "__slot_ESEGaNI6rZAOZQ5CPr0jbN", ref __slot_ESEGaNI6rZAOZQ5CPr0jbN), global::VL.AppServices.CompilationHelper.GetValueOrExisting<float>(values, "__slot_PWxz2VyMUYJLdMjQHA5tbT", ref __slot_PWxz2VyMUYJLdMjQHA5tbT), global::VL.AppServices.CompilationHelper.GetValueOrExisting<float>(values, "__slot_GQpaMSfAS26M9jLCXkqLHu", ref __slot_GQpaMSfAS26M9jLCXkqLHu), global::VL.AppServices.CompilationHelper.GetValueOrExisting<float>(values, "__slot_RJZQhUQj5HINiKEd8hgJak", ref __slot_RJZQhUQj5HINiKEd8hgJak));
 	
 	    internal FromWidth_Be2TIC8Dkw3MwtuY6I8s61 __WITH__(float __slot_ESEGaNI6rZAOZQ5CPr0jbN, float __slot_PWxz2VyMUYJLdMjQHA5tbT, float __slot_GQpaMSfAS26M9jLCXkqLHu, float __slot_RJZQhUQj5HINiKEd8hgJak)
 	    {
-	        var __target__ = this;
 	        if (__GetContext__().IsImmutable)
 	        {
 	            FromWidth_Be2TIC8Dkw3MwtuY6I8s61 __result__;
 	            if (__slot_ESEGaNI6rZAOZQ5CPr0jbN == this.__slot_ESEGaNI6rZAOZQ5CPr0jbN && __slot_PWxz2VyMUYJLdMjQHA5tbT == this.__slot_PWxz2VyMUYJLdMjQHA5tbT && __slot_GQpaMSfAS26M9jLCXkqLHu == this.__slot_GQpaMSfAS26M9jLCXkqLHu && __slot_RJZQhUQj5HINiKEd8hgJak == this.__slot_RJZQhUQj5HINiKEd8hgJak)
 	            {
-	                __result__ = __target__;
+	                __result__ = this;
 	            }
 	            else
 	            {
@@ -182,7 +173,7 @@ namespace _VL_Addons_Math_.Math.ScreenSize
 	            this.__slot_PWxz2VyMUYJLdMjQHA5tbT = __slot_PWxz2VyMUYJLdMjQHA5tbT;
 	            this.__slot_GQpaMSfAS26M9jLCXkqLHu = __slot_GQpaMSfAS26M9jLCXkqLHu;
 	            this.__slot_RJZQhUQj5HINiKEd8hgJak = __slot_RJZQhUQj5HINiKEd8hgJak;
-	            return __target__;
+	            return this;
 	        }
 	    }
 	
