@@ -134,6 +134,3 @@ namespace _VL_Addons_Math_.__auto
         }
     }
 }
-
-#nullable disable
-#pragma warning restore 1591
