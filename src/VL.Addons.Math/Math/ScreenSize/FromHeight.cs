@@ -1,7 +1,5 @@
 namespace _VL_Addons_Math_.Math.ScreenSize
 {
-    #pragma warning disable 109
-    
     [global::VL.Core.CompilerServices.NameAttribute("FromHeight")]
     [global::VL.Core.CompilerServices.SmellAttribute(global::VL.Core.SymbolSmell.PatchGenerated)]
     [global::System.Serializable]
